@@ -1,0 +1,20 @@
+using Torretec.Common.Models;
+
+namespace Torretec.Common.FormBuilder.Models
+{
+    internal class TorretecSettingsConfigurationModel
+    {
+        public TorretecSettingsConfigurationModel()
+        {
+
+
+        }
+
+
+
+
+
+
+
+    }
+}

@@ -1,0 +1,8 @@
+using FreshMvvm;
+
+namespace Torretec.Common.FormBuilder.PageModels
+{
+    public class SyncDataPageModel : FreshBasePageModel
+    {
+    }
+}

@@ -1,0 +1,14 @@
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace Torretec.Common.FormBuilder.Pages
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class VideoPage : ContentPage
+    {
+        public VideoPage()
+        {
+            InitializeComponent();
+        }     
+    }
+}

@@ -1,0 +1,18 @@
+using SQLite;
+using System;
+using Torretec.Interfaces;
+
+namespace ELSANIA.Mobile.Shared.Models.Mobile
+{
+    public class FuelType : ISyncTable
+    {
+        [PrimaryKey]
+        public Guid Id { get; set; }
+        public byte Status { get; set; }
+        public DateTime Datestamp { get; set; }
+        public Guid ChangedById { get; set; }
+        public string Name { get; set; }
+        public bool ServerCreated { get; set; }
+        public bool UserHasType { get; set; }
+    }
+}

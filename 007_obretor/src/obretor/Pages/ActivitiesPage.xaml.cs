@@ -1,0 +1,12 @@
+using Xamarin.Forms;
+
+namespace OBRETOR.Pages
+{
+	public partial class ActivitiesPage : ContentPage
+	{
+		public ActivitiesPage()
+		{
+			InitializeComponent();
+		}
+	}
+}

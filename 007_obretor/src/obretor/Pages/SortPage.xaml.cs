@@ -1,0 +1,15 @@
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace OBRETOR.Pages
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class SortPage : ContentPage
+    {
+        public SortPage()
+        {
+
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,14 @@
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace OBRETOR.Views.Payments
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class PaymentDetails : Grid
+    {
+        public PaymentDetails()
+        {
+            InitializeComponent();
+        }
+    }
+}
