@@ -1,0 +1,9 @@
+using System;
+
+namespace Torretec.Interfaces
+{
+    public interface IGuidPrimaryKey
+    {
+        Guid Id { get; set; }
+    }
+}

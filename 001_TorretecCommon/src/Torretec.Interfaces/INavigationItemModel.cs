@@ -1,0 +1,13 @@
+namespace Torretec.Interfaces
+{
+    public enum NavigationItemTypes
+    {
+        GenericMenu
+    }
+
+    public interface INavigationItemModel
+    {
+        string PageHeader { get; set; }
+        NavigationItemTypes[] NavTypes { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Torretec.Interfaces
+{
+    public interface ISyncTable : IGuidPrimaryKey
+    {
+        bool ServerCreated { get; set; }
+    }
+}
