@@ -67,7 +67,7 @@ namespace Torretec.Common
                 Username = user,
                 ProjectId = projectId
             };
-            await MakeUnAuthenticatedWebApiCall<VMDeviceRegister>("http://203.0.113.10:8097/api/DeviceUnRegister", true, regData);
+            await MakeUnAuthenticatedWebApiCall<VMDeviceRegister>(ServerAddress.Of("http://203.0.113.10:8097/api/DeviceUnRegister"), true, regData);
 
             return true;
         }
@@ -83,10 +83,10 @@ namespace Torretec.Common
                 Username = user,
                 ProjectId = projectId
             };
-            var version = await MakeUnAuthenticatedWebApiCall<string>("http://203.0.113.10:8097/api/DeviceRegister", true, regData);
+            var version = await MakeUnAuthenticatedWebApiCall<string>(ServerAddress.Of("http://203.0.113.10:8097/api/DeviceRegister"), true, regData);
             LatestAppVersion = version;
 
-            var latestVersionInfo = await MakeUnAuthenticatedWebApiCall<LatestAppVersionInfo>($"http://203.0.113.10:8097/api/project/latestVersion/{projectId}");
+            var latestVersionInfo = await MakeUnAuthenticatedWebApiCall<LatestAppVersionInfo>(ServerAddress.Of($"http://203.0.113.10:8097/api/project/latestVersion/{projectId}"));
             if (latestVersionInfo == null) return true;
 
             var localAppVersionInt = 0;
@@ -169,7 +169,7 @@ namespace Torretec.Common
                 UserId = user,
                 ProjectId = _projectId
             };
-            return await MakeUnAuthenticatedWebApiCall<Guid>("http://203.0.113.10:8097/api/FailedAPICall", true, call);
+            return await MakeUnAuthenticatedWebApiCall<Guid>(ServerAddress.Of("http://203.0.113.10:8097/api/FailedAPICall"), true, call);
         }
 
         #endregion Generic Stuff
@@ -490,7 +490,7 @@ namespace Torretec.Common
             catch (System.Exception ex)
             {
                 OnError?.Invoke(this, new { MethodName = "TokenClientService.RefreshTokenAsync", Error = ex });
-                tokenResponse = new TokenResponse(ex);
+                tokenResponse = ProtocolResponse.FromException<TokenResponse>(ex);
             }
 
             if (!tokenResponse.IsError)
@@ -509,7 +509,7 @@ namespace Torretec.Common
                 catch (System.Exception ex)
                 {
                     OnError?.Invoke(this, new { MethodName = "TokenClientService.RequestResourceOwnerPasswordTokenAsync", Error = ex });
-                    tokenResponse = new TokenResponse(ex);
+                    tokenResponse = ProtocolResponse.FromException<TokenResponse>(ex);
                 }
 
                 if (tokenResponse.IsError)

@@ -10,7 +10,7 @@ namespace Torretec.Common.PushNotifications
         public static void Start(string username, string deviceId,string appName, int projectId, bool registerFCM = true, string firebaseServerKey = "", bool useWso2=true)
         {
             pull = new RegisterMessageBrokerAndFCM(false, appName);
-            pull.SetProperties("203.0.113.10", 5672, "admin", "<broker-password>", username, deviceId, projectId, firebaseServerKey);
+            pull.SetProperties(ServerAddress.BrokerHost("203.0.113.10"), 5672, "admin", "<broker-password>", username, deviceId, projectId, firebaseServerKey);
             try
             {
                 System.Threading.Tasks.Task.Factory.StartNew(() => {

@@ -252,7 +252,7 @@ namespace Torretec.Common.PushNotifications
                     };
                     if (messageAction.Route != null)
                     {
-                        syncAction.Url = Path.Combine("http://203.0.113.10:8097/", messageAction.Route);
+                        syncAction.Url = Path.Combine(ServerAddress.Of("http://203.0.113.10:8097/"), messageAction.Route);
 
                     }
                     var res2 = Task.Factory.StartNew(async () =>
@@ -375,7 +375,7 @@ namespace Torretec.Common.PushNotifications
                                 };
                                 if (messageAction.Route !=null)
                                 {
-                                    syncAction.Url = Path.Combine("http://203.0.113.10:8097/", messageAction.Route);
+                                    syncAction.Url = Path.Combine(ServerAddress.Of("http://203.0.113.10:8097/"), messageAction.Route);
 
                                 }
                                 var res2 = Task.Factory.StartNew(async () =>

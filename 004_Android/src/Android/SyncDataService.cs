@@ -54,12 +54,12 @@ namespace Torretec.Common.Sync.BackgroundService.Android
 
                 if (_started)
                 {
-                    MessagingCenter.Send<string>(MessagingCenterMessages.SyncDataServiceMessage, "Complete");
+                    MessagingCenter.Send<string>(MessagingCenterMessages.MessagingCenterMessages.SyncDataServiceMessage, "Complete");
                 }
                 else
                 {
                     await Task.Delay(TimeSpan.FromSeconds(5));
-                    MessagingCenter.Send<string>(MessagingCenterMessages.SyncDataServiceMessage, "Complete");
+                    MessagingCenter.Send<string>(MessagingCenterMessages.MessagingCenterMessages.SyncDataServiceMessage, "Complete");
                 }
 
                     

@@ -5,6 +5,7 @@ using Torretec.Common.MessagingCenterMessages;
 using System;
 using Xamarin.Forms;
 using Device = Xamarin.Forms.Device;
+using Application = Android.App.Application;
 
 namespace Torretec.Common.Sync.BackgroundService.Android
 {
@@ -39,15 +40,15 @@ namespace Torretec.Common.Sync.BackgroundService.Android
 
         public void RegisterServices()
         {
-            MessagingCenter.Unsubscribe<string>(MessagingCenterMessages.SyncDataServiceMessage, MessagingCenterMessages.SyncDataServiceMessageBackGroundSync);
+            MessagingCenter.Unsubscribe<string>(MessagingCenterMessages.MessagingCenterMessages.SyncDataServiceMessage, MessagingCenterMessages.MessagingCenterMessages.SyncDataServiceMessageBackGroundSync);
             // this is to implement background sync
-            MessagingCenter.Subscribe<string>(MessagingCenterMessages.SyncDataServiceMessage, MessagingCenterMessages.SyncDataServiceMessageBackGroundSync,
+            MessagingCenter.Subscribe<string>(MessagingCenterMessages.MessagingCenterMessages.SyncDataServiceMessage, MessagingCenterMessages.MessagingCenterMessages.SyncDataServiceMessageBackGroundSync,
                   (message) =>
                   {
                       ExecuteService();
                   });
 
-            MessagingCenter.Subscribe<string>(MessagingCenterMessages.SyncDataServiceMessage, "Complete",
+            MessagingCenter.Subscribe<string>(MessagingCenterMessages.MessagingCenterMessages.SyncDataServiceMessage, "Complete",
                 (message) =>
                 {
                     try
@@ -105,7 +106,7 @@ namespace Torretec.Common.Sync.BackgroundService.Android
             }
             else
             {
-                MessagingCenter.Send<string>(MessagingCenterMessages.SyncDataServiceMessage, MessagingCenterMessages.SyncDataServiceMessageBackGroundSyncOffline);
+                MessagingCenter.Send<string>(MessagingCenterMessages.MessagingCenterMessages.SyncDataServiceMessage, MessagingCenterMessages.MessagingCenterMessages.SyncDataServiceMessageBackGroundSyncOffline);
             }
         }
     }

@@ -4,7 +4,6 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Threading.Tasks;
 using Acr.UserDialogs;
-using FreshIOC;
 using FreshMvvm;
 using Torretec.Common.Models;
 using Torretec.Common.Sync;

@@ -10,7 +10,8 @@ namespace MobileRepo.ViewModels
 
     public enum WhereExpressionType : byte
     {
-        Contains = 1, Equals, GreaterThanOrEqual, LessThanOrEqual
+        Contains = 1, Equals, GreaterThanOrEqual, LessThanOrEqual,
+        Equal = Equals, GreaterThanOrEqualTo = GreaterThanOrEqual, LessThanOrEqualTo = LessThanOrEqual, And, AndAlso
     }
 
 }

@@ -9,6 +9,7 @@ using FreshMvvm;
 using ELSANIA.Mobile.Shared.MobileClients;
 using ELSANIA.Mobile.Shared.Models;
 using ELSANIA.Mobile.Shared.Models.Mobile;
+using Activity = ELSANIA.Mobile.Shared.Models.Mobile.Activity;
 using Torretec.Common;
 using Torretec.Interfaces;
 using SQLite;

@@ -38,7 +38,7 @@ namespace Torretec.Common.Formbuiler.Controls
 
             this.BindingContext = context;
 
-            SetBinding(Grid.IsVisibleProperty, $"ControlVisibility[{control.ControlId}]", BindingMode.OneWay);
+            this.SetBinding(Grid.IsVisibleProperty, $"ControlVisibility[{control.ControlId}]", BindingMode.OneWay);
 
             controlLabel.Text = control.Text;
 

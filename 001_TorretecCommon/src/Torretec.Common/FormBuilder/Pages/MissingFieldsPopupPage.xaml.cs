@@ -1,5 +1,6 @@
 using System;
 using System.Threading.Tasks;
+using Torretec.Common.FormBuilder.Helpers;
 using Torretec.Common.FormBuilder.Models;
 using Torretec.Common.FormBuilder.PageModels;
 using Rg.Plugins.Popup.Extensions;

@@ -138,7 +138,7 @@ namespace Torretec.Common.Repo
             if (!((ISyncTable)obj).ServerCreated) //it will not have the server generated/created id yet
             {
                 var Id = ((IGuidPrimaryKey)obj).Id;
-                var firstSyncAction = await this.Database.Table<SyncAction>().Where(o => o.AffectedId == Id && o.Type == actionType && o.MessageActionType == MessageActionType.Create).FirstOrDefaultAsync();
+                var firstSyncAction = await this.Database.Table<SyncAction>().Where(o => o.AffectedId == Id && o.Type == actionType && o.MessageActionType == (byte)MessageActionType.Create).FirstOrDefaultAsync();
                 if (firstSyncAction != null)
                     ((ISyncTable)obj).ServerCreated = true;
             }
@@ -147,7 +147,7 @@ namespace Torretec.Common.Repo
             {
                 AffectedId = ((IGuidPrimaryKey)obj).Id,
                 DateAdded = DateTime.Now,
-                MessageActionType = ((ISyncTable)obj).ServerCreated ? MessageActionType.Update : MessageActionType.Create,
+                MessageActionType = ((ISyncTable)obj).ServerCreated ? (byte)MessageActionType.Update : (byte)MessageActionType.Create,
                 Priority = 1,
                 Type = actionType,
                 Url = GetSyncActionUrl(obj, customSyncType),
@@ -183,7 +183,7 @@ namespace Torretec.Common.Repo
             {
                 AffectedId = ((IGuidPrimaryKey)obj).Id,
                 DateAdded = DateTime.Now,
-                MessageActionType = MessageActionType.Create,
+                MessageActionType = (byte)MessageActionType.Create,
                 Priority = 0,
                 Type = actionType,
                 FromBroker = true,
@@ -208,7 +208,7 @@ namespace Torretec.Common.Repo
             {
                 AffectedId = ((IGuidPrimaryKey)obj).Id,
                 DateAdded = DateTime.Now,
-                MessageActionType = MessageActionType.Delete,
+                MessageActionType = (byte)MessageActionType.Delete,
                 Priority = 0,
                 Type = actionType,
                 FromBroker = false,

@@ -105,7 +105,7 @@ namespace OBRETOR.PageModels
                         }
                         await _repo.InsertOrUpdate(VehicleOffer);
                         
-                        await CoreMethods.PopPageModel(VehicleOffer, animate: true, true);
+                        await CoreMethods.PopPageModel(VehicleOffer, true, true);
                         UserDialogs.Instance.Toast("Saved");
                     });
                 return _saveCommand;
@@ -120,7 +120,7 @@ namespace OBRETOR.PageModels
                 if (_cancelCommand == null)
                     _cancelCommand = new Xamarin.Forms.Command(async () =>
                     {
-                        await CoreMethods.PopPageModel(null, animate: true, true);
+                        await CoreMethods.PopPageModel(null, true, true);
                     });
                 return _cancelCommand;
             }

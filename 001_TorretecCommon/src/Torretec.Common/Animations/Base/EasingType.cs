@@ -1,0 +1,17 @@
+namespace Torretec.Common.Animations.Base
+{
+    public enum EasingType
+    {
+        BounceIn,
+        BounceOut,
+        CubicIn,
+        CubicInOut,
+        CubicOut,
+        Linear,
+        SinIn,
+        SinInOut,
+        SinOut,
+        SpringIn,
+        SpringOut
+    }
+}

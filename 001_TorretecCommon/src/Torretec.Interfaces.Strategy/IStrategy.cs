@@ -1,0 +1,9 @@
+using System.Threading.Tasks;
+
+namespace Torretec.Interfaces.Strategy
+{
+    public interface IStrategy
+    {
+        Task Run();
+    }
+}

@@ -1,0 +1,7 @@
+namespace Torretec.Interfaces
+{
+    public interface IKeyboardActions
+    {
+        void HideKeyboard();
+    }
+}

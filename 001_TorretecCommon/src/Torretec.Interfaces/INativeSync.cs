@@ -1,0 +1,7 @@
+namespace Torretec.Interfaces
+{
+    public interface INativeSync
+    {
+        void DoDataSync();
+    }
+}

@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace Torretec.Interfaces
+{
+    public interface IShareProvider
+    {
+        void ShareFiles(List<string> files, string message);
+    }
+}
