@@ -159,7 +159,7 @@ namespace Android.App
         {
             Instrumentation.Record(intent);
             var result = Interlocked.Exchange(ref Instrumentation.nextResult, null) ?? new Instrumentation.ActivityResult(Result.Canceled, null);
-            MainThread.Post(() => OnActivityResult(requestCode, result.ResultCode, result.ResultData));
+            MainThread.Post(() => { result.Work?.Invoke(); OnActivityResult(requestCode, result.ResultCode, result.ResultData); });
         }
 
         internal void Perform(int step, Bundle bundle, Intent intent)
@@ -357,11 +357,15 @@ namespace Android.App
 
         public class ActivityResult
         {
-            public ActivityResult(Result resultCode, Intent resultData)
+            // work: what the person does in the outside activity before it answers (a test's own call, e.g. paying).
+            public ActivityResult(Result resultCode, Intent resultData, Action work = null)
             {
                 ResultCode = resultCode;
                 ResultData = resultData;
+                Work = work;
             }
+
+            internal Action Work { get; }
 
             public Result ResultCode { get; }
             public Intent ResultData { get; }

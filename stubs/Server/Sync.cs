@@ -14,7 +14,7 @@ namespace Stubs.Server
     {
         private static readonly Dictionary<string, string[]> ServerOwned = new Dictionary<string, string[]>(StringComparer.OrdinalIgnoreCase)
         {
-            ["Person"] = new[] { "SubscriptionStatusTypeId", "RegistrationDate", "TrialEndDate" }
+            ["Person"] = new[] { "SubscriptionStatusTypeId", "RegistrationDate", "TrialEndDate", "SubscriptionPaymentDay", "SubscriptionAnniversaryDate" }
         };
 
         public static JObject Save(Store store, string table, JObject record)
