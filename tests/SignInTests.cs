@@ -30,6 +30,7 @@ namespace OBRETOR.Tests
                 Assert.IsType<SignInPage>(app.Page);
                 var db = FreshIOC.Container.Resolve<SQLiteAsyncConnection>();
                 Assert.Equal(0, db.Table<ELSANIA.Mobile.Shared.Models.Mobile.Vehicle>().CountAsync().Result);
+                Assert.All(new[] { "SyncAction", "Settings", "Person", "VehicleMake", "VehicleVariant" }, t => Assert.NotEmpty(db.GetTableInfoAsync(t).Result));
 
                 SignIn(app);
                 app.WaitForPage<TutorialPage>();
