@@ -26,7 +26,7 @@ namespace Torretec.Common.Formbuiler.Controls
             if (txtEditor == null)
                 txtEditor = new Editor();
             txtEditorControl = txtEditor;
-            txtEditor.SetBinding(Editor.TextProperty, TorretecControl.BindingProperty, BindingMode.OneWay);
+            txtEditor.SetBinding(Editor.TextProperty, TorretecControl.BindingProperty, BindingMode.TwoWay);
         }
         public static BindableProperty IsDisabledProperty = BindableProperty.Create(propertyName: "IsDisabled",
         returnType: typeof(bool),

@@ -28,7 +28,7 @@ namespace Torretec.Common.Formbuiler.Controls
                 txtEntry = new Entry();
             txtEntryControl = txtEntry;
             this.txtEntry.Keyboard = GetKeyBoard(TorretecControl);
-            txtEntry.SetBinding(Entry.TextProperty, TorretecControl.BindingProperty, BindingMode.OneWay);
+            txtEntry.SetBinding(Entry.TextProperty, TorretecControl.BindingProperty, BindingMode.TwoWay);
         }
 
         private Keyboard GetKeyBoard(TorretecControl control)

@@ -259,5 +259,11 @@ namespace Torretec.Common.FormBuilder.PageModels
         }
 
         public event EventHandler<ReverseInitArgs> OnReverseInit;
+
+        public override void ReverseInit(object returnedData)
+        {
+            base.ReverseInit(returnedData);
+            OnReverseInit?.Invoke(this, new ReverseInitArgs { ReturnedData = returnedData });
+        }
     }
 }

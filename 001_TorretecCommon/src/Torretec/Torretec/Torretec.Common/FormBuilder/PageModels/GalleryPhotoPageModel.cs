@@ -27,6 +27,11 @@ namespace Torretec.Common.FormBuilder.PageModels
 
         #endregion Private Declarations
 
+        public GalleryPhotoPageModel(IMediaProvider mediaProvider)
+        {
+            _mediaProvider = mediaProvider;
+        }
+
         #region Init
 
         public override void Init(object initData)
