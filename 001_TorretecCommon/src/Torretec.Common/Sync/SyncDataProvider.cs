@@ -269,7 +269,7 @@ namespace Torretec.Common.Sync
 
             return _repoProvider.Database.Table<SyncAction>()
                     .Where(o => o.Processed == false
-                     && (o.FailedCount < 10 || o.FailedCount > 10 && o.LastFail <= OneDay))
+                     && (o.FailedCount < 10 || o.FailedCount >= 10 && o.LastFail <= OneDay))
                     .OrderBy(o => o.Priority)
                     .OrderBy(o => o.DateAdded);
         }
@@ -411,7 +411,7 @@ namespace Torretec.Common.Sync
                         var OneDay = DateTime.Now.AddDays(-1);
 
                         if (!(await _repoProvider.Database.Table<SyncAction>().Where(o => o.Id == syncAction.Id && o.Processed == false
-                         && (o.FailedCount < 10 || o.FailedCount > 10 && o.LastFail <= OneDay))
+                         && (o.FailedCount < 10 || o.FailedCount >= 10 && o.LastFail <= OneDay))
                         .OrderBy(o => o.Priority)
                         .OrderBy(o => o.DateAdded).CountAsync() > 0))
                         {
