@@ -64,7 +64,7 @@ namespace OBRETOR.PageModels
                 VehicleOffer existing = VehicleOffers.FirstOrDefault(o => o.Id == off.Id);
                 if (existing != null)
                 {
-                    existing = off;
+                    VehicleOffers[VehicleOffers.IndexOf(existing)] = off;
                 }
                 else
                 {
