@@ -85,7 +85,7 @@ namespace OBRETOR.Tests
                 list.SendItemTapped(list.Items.Cast<Person>().Single(p => p.WhatsappName == "Bob Bakkie"));
                 AppHarness.Answer("Delete");
                 AppHarness.Answer("Ok");
-                AppHarness.WaitUntil(() => app.Store.Get("Person", (Guid)bob["Id"]) == null);
+                AppHarness.WaitUntil(() => app.Store.Get("Person", (Guid)bob["Id"]) == null && Link(app, bob["Id"]) == null);
                 AppHarness.WaitUntil(() => list.Items.Count == 2);
                 Assert.Contains("Sucessfully removed", Dialogs.Toasts);
             }

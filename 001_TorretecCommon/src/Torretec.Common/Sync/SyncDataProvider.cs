@@ -116,7 +116,7 @@ namespace Torretec.Common.Sync
                 if (action.FromBroker && CustomSyncDownloadVisitors.ContainsKey(action.MobileDbType))
                     return (await CustomDownloadAction(action));
 
-                if (!action.FromBroker && CustomSyncUploadVisitors.ContainsKey(action.MobileDbType))
+                if (!action.FromBroker && action.MessageActionType != 2 && CustomSyncUploadVisitors.ContainsKey(action.MobileDbType))
                     return (await CustomUploadAction(action));
 
                 if (action.FromBroker)
