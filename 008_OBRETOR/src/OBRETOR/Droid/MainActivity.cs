@@ -76,7 +76,7 @@ namespace OBRETOR.Droid
                     };
 
                     var content = new StringContent(JsonConvert.SerializeObject(failedApiCall), Encoding.UTF8, "application/json");
-                    var response = await httpClient.PostAsync(new Uri("http://203.0.113.10:8097/api/FailedAPICall"), content);
+                    var response = await httpClient.PostAsync(new Uri(Torretec.Common.ServerAddress.Of("http://203.0.113.10:8097/api/FailedAPICall")), content);
                     _ = response.IsSuccessStatusCode;
                 }
                 catch
