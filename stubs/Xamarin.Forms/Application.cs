@@ -172,7 +172,7 @@ namespace Xamarin.Forms
                 case NamedSize.Caption:
                     return 12;
                 default:
-                    return targetElementType == typeof(Button) ? 14 : 14;
+                    return 14;
             }
         }
     }

@@ -66,6 +66,16 @@ namespace Xamarin.Forms
             OnChildAdded(child);
         }
 
+        // A property holding one child view (Content, TitleView): the old view leaves the tree and the new one joins it.
+        internal static void ReplaceLogicalChild(BindableObject bindable, object oldChild, object newChild)
+        {
+            if (bindable is Element element)
+            {
+                element.RemoveLogicalChild((Element)oldChild);
+                element.AddLogicalChild((Element)newChild);
+            }
+        }
+
         internal void RemoveLogicalChild(Element child)
         {
             if (child == null)

@@ -127,12 +127,7 @@ namespace Xamarin.Forms
     [ContentProperty("Content")]
     public class ContentView : Layout
     {
-        public static readonly BindableProperty ContentProperty = BindableProperty.Create("Content", typeof(View), typeof(ContentView), null,
-            propertyChanged: (b, o, n) =>
-            {
-                ((Element)b).RemoveLogicalChild((Element)o);
-                ((Element)b).AddLogicalChild((Element)n);
-            });
+        public static readonly BindableProperty ContentProperty = BindableProperty.Create("Content", typeof(View), typeof(ContentView), null, propertyChanged: Element.ReplaceLogicalChild);
 
         public View Content
         {
@@ -183,12 +178,7 @@ namespace Xamarin.Forms
     [ContentProperty("Content")]
     public class ScrollView : Layout
     {
-        public static readonly BindableProperty ContentProperty = BindableProperty.Create("Content", typeof(View), typeof(ScrollView), null,
-            propertyChanged: (b, o, n) =>
-            {
-                ((Element)b).RemoveLogicalChild((Element)o);
-                ((Element)b).AddLogicalChild((Element)n);
-            });
+        public static readonly BindableProperty ContentProperty = BindableProperty.Create("Content", typeof(View), typeof(ScrollView), null, propertyChanged: Element.ReplaceLogicalChild);
 
         public View Content
         {

@@ -245,12 +245,7 @@ namespace Xamarin.Forms
     [ContentProperty("Content")]
     public class ContentPage : Page
     {
-        public static readonly BindableProperty ContentProperty = BindableProperty.Create("Content", typeof(View), typeof(ContentPage), null,
-            propertyChanged: (b, o, n) =>
-            {
-                ((Element)b).RemoveLogicalChild((Element)o);
-                ((Element)b).AddLogicalChild((Element)n);
-            });
+        public static readonly BindableProperty ContentProperty = BindableProperty.Create("Content", typeof(View), typeof(ContentPage), null, propertyChanged: Element.ReplaceLogicalChild);
 
         public View Content
         {
@@ -262,15 +257,7 @@ namespace Xamarin.Forms
     public class NavigationPage : Page
     {
         public static readonly BindableProperty HasNavigationBarProperty = BindableProperty.CreateAttached("HasNavigationBar", typeof(bool), typeof(NavigationPage), true);
-        public static readonly BindableProperty TitleViewProperty = BindableProperty.CreateAttached("TitleView", typeof(View), typeof(NavigationPage), null,
-            propertyChanged: (b, o, n) =>
-            {
-                if (b is Element e)
-                {
-                    e.RemoveLogicalChild((Element)o);
-                    e.AddLogicalChild((Element)n);
-                }
-            });
+        public static readonly BindableProperty TitleViewProperty = BindableProperty.CreateAttached("TitleView", typeof(View), typeof(NavigationPage), null, propertyChanged: Element.ReplaceLogicalChild);
         public static readonly BindableProperty BarBackgroundColorProperty = BindableProperty.Create("BarBackgroundColor", typeof(Color), typeof(NavigationPage), Color.Default);
 
         readonly List<Page> _stack = new List<Page>();
