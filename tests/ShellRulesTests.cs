@@ -17,6 +17,7 @@ namespace OBRETOR.Tests
             {
                 SignInTests.SignIn(app);
                 app.WaitForPage<TutorialPage>();
+                BrokerTests.WaitForTheAppsOwnSync(app);
                 var person = app.Store.Get("Person", app.User.Id).DeepClone() as Newtonsoft.Json.Linq.JObject;
                 person["SubscriptionStatusTypeId"] = "51E854DC-EAD4-4467-B545-9CB257DCC7B4";
                 app.Store.Put("Person", person);

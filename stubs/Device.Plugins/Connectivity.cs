@@ -23,6 +23,12 @@ namespace Plugin.Connectivity
     {
         private ConnectionType? _connection = ConnectionType.WiFi;
 
+        // A new app process (Phone.Reset) starts without the old one's handlers.
+        public ConnectivityImplementation()
+        {
+            Xamarin.Forms.Stubs.Phone.Resetting += () => ConnectivityChanged = null;
+        }
+
         public bool IsConnected => _connection != null;
 
         public IEnumerable<ConnectionType> ConnectionTypes

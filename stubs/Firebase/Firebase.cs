@@ -74,6 +74,12 @@ namespace Plugin.FirebasePushNotification
     {
         static readonly Implementation current = new Implementation();
 
+        // A new app process (Phone.Reset) starts without the old one's handlers; token and topics stay with Firebase.
+        static CrossFirebasePushNotification()
+        {
+            Xamarin.Forms.Stubs.Phone.Resetting += current.ClearHandlers;
+        }
+
         public static IFirebasePushNotification Current => current;
 
         // Recorded: each notification the app removed from the shade (tag, id).
@@ -145,6 +151,14 @@ namespace Plugin.FirebasePushNotification
             {
                 Token = token;
                 OnTokenRefresh?.Invoke(this, new FirebasePushNotificationTokenEventArgs(token));
+            }
+
+            internal void ClearHandlers()
+            {
+                OnTokenRefresh = null;
+                OnNotificationReceived = null;
+                OnNotificationOpened = null;
+                OnNotificationError = null;
             }
 
             internal void Raise(IDictionary<string, object> data)

@@ -37,12 +37,20 @@ namespace Android.App
 
         public Application()
         {
-            current = this;
+            NewProcess(this);
         }
 
         public Application(IntPtr handle, JniHandleOwnership transfer) : base(handle, transfer)
         {
-            current = this;
+            NewProcess(this);
+        }
+
+        // A new Application is a new process: the old one's services and handlers are gone with it (no callbacks, as when Android kills it).
+        static void NewProcess(Application app)
+        {
+            current = app;
+            ActiveServices.Clear();
+            AndroidEnvironment.Reset();
         }
 
         public static Context Context
@@ -247,6 +255,12 @@ namespace Android.App
             }
         }
 
+        internal static void Clear()
+        {
+            lock (records)
+                records.Clear();
+        }
+
         static Record Get(Type type, bool create)
         {
             Record r;
@@ -281,8 +295,13 @@ namespace Android.App
                 r.BindIntent = intent;
                 AndroidEnvironment.Dispatch(() => r.Binder = r.Service.OnBind(intent));
             }
+            // Android keeps one binding per connection: binding it again delivers nothing new.
             lock (records)
+            {
+                if (r.Connections.Contains(connection))
+                    return true;
                 r.Connections.Add(connection);
+            }
             var binder = r.Binder;
             MainThread.Post(() => connection.OnServiceConnected(intent.Component, binder));
             return true;

@@ -277,6 +277,11 @@ namespace Android.Runtime
     {
         public static event EventHandler<RaiseThrowableEventArgs> UnhandledExceptionRaiser;
 
+        internal static void Reset()
+        {
+            UnhandledExceptionRaiser = null;
+        }
+
         // Android calls into managed code through JNI: an exception that leaves a callback goes to the raiser first.
         public static void Dispatch(Action callback)
         {

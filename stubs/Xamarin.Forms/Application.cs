@@ -92,6 +92,8 @@ namespace Xamarin.Forms
 
         public static void BeginInvokeOnMainThread(Action action)
         {
+            if (Phone.InDeadProcess)
+                return;
             action();
         }
 
@@ -279,6 +281,8 @@ namespace Xamarin.Forms
         {
             if (message == null)
                 throw new ArgumentNullException(nameof(message));
+            if (Phone.InDeadProcess)
+                return;
             List<Subscription> targets;
             lock (_subscriptions)
             {

@@ -26,8 +26,15 @@ namespace Xamarin.Forms.Stubs
 
         public static event Action Resetting;
 
+        // Each Reset starts a new app process; work that the old one started (its tasks and threads carry this value) is dead.
+        static readonly System.Threading.AsyncLocal<object> _process = new System.Threading.AsyncLocal<object>();
+        static object _current;
+
+        internal static bool InDeadProcess => _process.Value != null && _process.Value != _current;
+
         public static void Reset()
         {
+            _process.Value = _current = new object();
             Resetting?.Invoke();
             Device.StopTimers();
             ((MessagingCenter)MessagingCenter.Instance).ClearSubscribers();
