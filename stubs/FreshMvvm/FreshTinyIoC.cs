@@ -69,14 +69,12 @@ namespace FreshTinyIoC
 
         FreshTinyIoCContainer()
         {
-            Xamarin.Forms.Stubs.Phone.Resetting += () =>
-            {
-                lock (_registrations)
-                    _registrations.Clear();
-            };
         }
 
-        public static FreshTinyIoCContainer Current { get; } = new FreshTinyIoCContainer();
+        static readonly System.Runtime.CompilerServices.ConditionalWeakTable<object, FreshTinyIoCContainer> _byProcess = new System.Runtime.CompilerServices.ConditionalWeakTable<object, FreshTinyIoCContainer>();
+
+        // One container a process (Phone.Reset starts a new one); what an old process's tasks still do resolves from its own.
+        public static FreshTinyIoCContainer Current => _byProcess.GetValue(Xamarin.Forms.Stubs.Phone.Process, _ => new FreshTinyIoCContainer());
 
         FreshMvvm.IRegisterOptions Add(Type type, string name, Registration registration)
         {

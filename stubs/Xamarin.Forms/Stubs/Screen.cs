@@ -28,9 +28,12 @@ namespace Xamarin.Forms.Stubs
 
         // Each Reset starts a new app process; work that the old one started (its tasks and threads carry this value) is dead.
         static readonly System.Threading.AsyncLocal<object> _process = new System.Threading.AsyncLocal<object>();
-        static object _current;
+        static object _current = new object();
 
         internal static bool InDeadProcess => _process.Value != null && _process.Value != _current;
+
+        // The process the calling code runs in: each has its own statics (the IoC container).
+        public static object Process => _process.Value ?? _current;
 
         public static void Reset()
         {
