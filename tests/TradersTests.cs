@@ -44,6 +44,14 @@ namespace OBRETOR.Tests
             return person;
         }
 
+        // The person taps the add button on the traders list and chooses to enter the details.
+        static LinkedContactPage NewTraderForm(AppHarness app, Page page)
+        {
+            Screen.Find<CircleButton>(page).SendClicked();
+            AppHarness.Answer("Enter Details");
+            return app.WaitForPage<LinkedContactPage>();
+        }
+
         static JObject Link(AppHarness app, object personId) =>
             app.Store.All("PersonLinkedContact").FirstOrDefault(l => (string)l["LinkedPersonId"] == personId.ToString());
 
@@ -62,9 +70,7 @@ namespace OBRETOR.Tests
                 Assert.Equal("Bob Bakkie", ((Person)list.Items.Cast<object>().Single()).WhatsappName);
                 Screen.Type(Screen.Find<SearchBar>(page), "");
 
-                Screen.Find<CircleButton>(page).SendClicked();
-                AppHarness.Answer("Enter Details");
-                var form = app.WaitForPage<LinkedContactPage>();
+                var form = NewTraderForm(app, page);
                 Screen.Type(Screen.Find<Entry>(form, e => e.Placeholder == "Whatsapp Name"), "Carol Cars");
                 Screen.Type(Screen.Find<Entry>(form, e => e.Placeholder == "Whatsapp #"), "0843330000");
                 Screen.Tap(Screen.Find<Button>(form, b => b.Text == "Save"));
@@ -150,9 +156,7 @@ namespace OBRETOR.Tests
                 Screen.Type(Screen.Find<SearchBar>(page), "");
                 Assert.True(list.IsVisible);
 
-                Screen.Find<CircleButton>(page).SendClicked();
-                AppHarness.Answer("Enter Details");
-                var form = app.WaitForPage<LinkedContactPage>();
+                var form = NewTraderForm(app, page);
                 Screen.Type(Screen.Find<Entry>(form, e => e.Placeholder == "Whatsapp Name"), "Never Saved");
                 Screen.Tap(Screen.Find<Button>(form, b => b.Text == "Cancel"));
                 app.WaitForPage<LinkedContactsPage>();
@@ -180,9 +184,7 @@ namespace OBRETOR.Tests
                 CrossConnectivity.SetConnected(false);
                 try
                 {
-                    Screen.Find<CircleButton>(page).SendClicked();
-                    AppHarness.Answer("Enter Details");
-                    var form = app.WaitForPage<LinkedContactPage>();
+                    var form = NewTraderForm(app, page);
                     Screen.Type(Screen.Find<Entry>(form, e => e.Placeholder == "Whatsapp Name"), "Erin Export");
                     Screen.Type(Screen.Find<Entry>(form, e => e.Placeholder == "Whatsapp #"), "0855550000");
                     Screen.Tap(Screen.Find<Button>(form, b => b.Text == "Save"));

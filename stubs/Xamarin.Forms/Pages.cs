@@ -430,41 +430,32 @@ namespace Xamarin.Forms
             {
                 if (value != null && value.Title == null)
                     throw new InvalidOperationException("Title property must be set on Master page");
-                if (_master == value)
-                    return;
-                OnPropertyChanging();
-                var old = _master;
-                _master = value;
-                RemoveLogicalChild(old);
-                AddLogicalChild(value);
-                if (HasAppeared)
-                {
-                    old?.SendDisappearing();
-                    value?.SendAppearing();
-                }
-                OnPropertyChanged();
+                Replace(ref _master, value);
             }
         }
 
         public Page Detail
         {
             get => _detail;
-            set
+            set => Replace(ref _detail, value);
+        }
+
+        // The old page leaves the tree (and disappears if shown) and the new one takes its place.
+        void Replace(ref Page field, Page value, [System.Runtime.CompilerServices.CallerMemberName] string propertyName = null)
+        {
+            if (field == value)
+                return;
+            OnPropertyChanging(propertyName);
+            var old = field;
+            field = value;
+            RemoveLogicalChild(old);
+            AddLogicalChild(value);
+            if (HasAppeared)
             {
-                if (_detail == value)
-                    return;
-                OnPropertyChanging();
-                var old = _detail;
-                _detail = value;
-                RemoveLogicalChild(old);
-                AddLogicalChild(value);
-                if (HasAppeared)
-                {
-                    old?.SendDisappearing();
-                    value?.SendAppearing();
-                }
-                OnPropertyChanged();
+                old?.SendDisappearing();
+                value?.SendAppearing();
             }
+            OnPropertyChanged(propertyName);
         }
 
         public bool IsPresented

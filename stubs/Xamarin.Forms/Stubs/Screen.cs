@@ -30,10 +30,10 @@ namespace Xamarin.Forms.Stubs
         static readonly System.Threading.AsyncLocal<object> _process = new System.Threading.AsyncLocal<object>();
         static object _current = new object();
 
-        internal static bool InDeadProcess => _process.Value != null && _process.Value != _current;
-
         // The process the calling code runs in: each has its own statics (the IoC container).
         public static object Process => _process.Value ?? _current;
+
+        internal static bool InDeadProcess => Process != _current;
 
         public static void Reset()
         {
