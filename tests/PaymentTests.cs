@@ -27,6 +27,9 @@ namespace OBRETOR.Tests
             person["SubscriptionStatusTypeId"] = status;
             app.Store.Put("Person", person);
             SignInTests.SignIn(app);
+            // Sign in ends on the tutorial, which a suspended subscription's menu doesn't hold.
+            if (status != Payments.SuspendedStatus)
+                app.WaitForPage<OBRETOR.Core.Pages.TutorialPage>();
             return FromMenu(app);
         }
 
@@ -172,6 +175,8 @@ namespace OBRETOR.Tests
                 Assert.Equal("Unsubscribe", AppHarness.Answer("Ok").Title);
                 AppHarness.WaitUntil(() => (bool?)ServerPerson(app)["IsSubscribed"] == false);
                 Assert.False(LocalPerson(app).IsSubscribed);
+                // The menu is built again, and shows its first page.
+                AppHarness.WaitUntil(() => app.Page is LandingPage && Items(Menu(app)).Length == 8);
             }
         }
 
@@ -188,6 +193,7 @@ namespace OBRETOR.Tests
                 tabs.SendItemTapped(Model(page).BottomBarNav.Single(i => i.PageHeader == "Payments"));
                 AppHarness.WaitUntil(() => page.Title == "Payments");
                 var history = Screen.Find<ListView>(page);
+                AppHarness.WaitUntil(() => history.Items.Cast<object>().Any());
                 var payment = (ELSANIA.Mobile.Shared.Models.Mobile.PeachPayment)history.Items.Cast<object>().Single();
                 Assert.Equal(500m, payment.Amount);
                 history.SendItemTapped(payment);

@@ -52,6 +52,13 @@ namespace OBRETOR.Tests
             return app.WaitForPage<LinkedContactPage>();
         }
 
+        // Back on the traders list, which loads them again as it appears ("Loading contacts..."): waits till it has.
+        static void BackOnTheList(AppHarness app, CollectionView list, object shownBefore)
+        {
+            app.WaitForPage<LinkedContactsPage>();
+            AppHarness.WaitUntil(() => list.ItemsSource != shownBefore && !Dialogs.IsLoading);
+        }
+
         static JObject Link(AppHarness app, object personId) =>
             app.Store.All("PersonLinkedContact").FirstOrDefault(l => (string)l["LinkedPersonId"] == personId.ToString());
 
@@ -84,10 +91,11 @@ namespace OBRETOR.Tests
                 AppHarness.Answer("Edit");
                 form = app.WaitForPage<LinkedContactPage>();
                 Screen.Type(Screen.Find<Entry>(form, e => e.Placeholder == "Company"), "Carol's Cars");
+                var shown = list.ItemsSource;
                 Screen.Tap(Screen.Find<Button>(form, b => b.Text == "Save"));
                 AppHarness.WaitUntil(() => (string)app.Store.Get("Person", (Guid)carol["Id"])["CompanyName"] == "Carol's Cars");
 
-                app.WaitForPage<LinkedContactsPage>();
+                BackOnTheList(app, list, shown);
                 list.SendItemTapped(list.Items.Cast<Person>().Single(p => p.WhatsappName == "Bob Bakkie"));
                 AppHarness.Answer("Delete");
                 AppHarness.Answer("Ok");
@@ -158,8 +166,9 @@ namespace OBRETOR.Tests
 
                 var form = NewTraderForm(app, page);
                 Screen.Type(Screen.Find<Entry>(form, e => e.Placeholder == "Whatsapp Name"), "Never Saved");
+                var shown = list.ItemsSource;
                 Screen.Tap(Screen.Find<Button>(form, b => b.Text == "Cancel"));
-                app.WaitForPage<LinkedContactsPage>();
+                BackOnTheList(app, list, shown);
 
                 list.SendItemTapped(list.Items.Cast<Person>().Single());
                 AppHarness.Answer("Delete");

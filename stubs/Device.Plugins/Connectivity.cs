@@ -49,7 +49,8 @@ namespace Plugin.Connectivity
                 return;
             }
             _connection = connection;
-            ConnectivityChanged?.Invoke(this, new ConnectivityChangedEventArgs { IsConnected = connection != null });
+            // Android tells of the change on the main thread.
+            Xamarin.Forms.Device.BeginInvokeOnMainThread(() => ConnectivityChanged?.Invoke(this, new ConnectivityChangedEventArgs { IsConnected = connection != null }));
         }
     }
 

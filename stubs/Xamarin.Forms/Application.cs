@@ -90,11 +90,15 @@ namespace Xamarin.Forms
 
         public static string RuntimePlatform => Android;
 
+        // The phone's one main thread: what is posted to it runs on the caller's thread, one action at a time.
+        static readonly object _mainThread = new object();
+
         public static void BeginInvokeOnMainThread(Action action)
         {
             if (Phone.InDeadProcess)
                 return;
-            action();
+            lock (_mainThread)
+                action();
         }
 
         public static void StartTimer(TimeSpan interval, Func<bool> callback)
