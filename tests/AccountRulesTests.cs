@@ -30,6 +30,9 @@ namespace OBRETOR.Tests
                 AppHarness.WaitUntil(() => Dialogs.Toasts.Contains("Validation Errors"));
                 Assert.True(Shown(register, "Username must be a valid mail"));
                 Assert.True(Shown(register, "Minimum length of 8 with at least one uppercase and one number"));
+                Fill(register, "Confirm Password", "Other1234");
+                Screen.Tap(Screen.Find<Button>(register, b => b.Text == "Register"));
+                AppHarness.WaitUntil(() => Shown(register, "Passwords do not match"));
 
                 Fill(register, "Email", AppHarness.UserName, "First Name", "Dee", "Last Name", "Ler", "Whatsapp Number", "0821234567",
                     "Password", "Another123", "Confirm Password", "Another123");
@@ -69,7 +72,7 @@ namespace OBRETOR.Tests
                 Fill(change, "New Password", "Changed123", "Confirm New Password", "Changed124");
                 Screen.Tap(Screen.Find<Button>(change, b => b.Text == "Update password"));
                 Assert.Single(Screen.FindAll<Label>(change, l => l.IsVisible));
-                Assert.Contains("Passwords do not match", ((SignInPageModel)app.Page.BindingContext).RegisterValidateDTO.ConfirmPassword.Errors);
+                Assert.True(Shown(change, "Passwords do not match"));
                 Assert.Equal(AppHarness.Password, app.Store.FindUser(AppHarness.UserName).Password);
                 Assert.IsType<SignInPage>(app.Page);
             }

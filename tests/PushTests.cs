@@ -46,8 +46,8 @@ namespace OBRETOR.Tests
         [InlineData("12", false)]
         public void AnAppOlderThanTheServersVersionMustUpdate(string version, bool updateRequired)
         {
-            var before = AppInfo.VersionString;
-            AppInfo.VersionString = version;
+            var before = AppInfo.BuildString;
+            AppInfo.BuildString = version;
             try
             {
                 using (var app = new AppHarness(false))
@@ -73,7 +73,7 @@ namespace OBRETOR.Tests
             }
             finally
             {
-                AppInfo.VersionString = before;
+                AppInfo.BuildString = before;
             }
         }
     }

@@ -68,7 +68,7 @@ namespace OBRETOR.Tests
             using (var app = new AppHarness())
             {
                 Trader(app, "Alice Auto", "0821110000");
-                var bob = Trader(app, "Bob Bakkie", "0832220000");
+                Trader(app, "Bob Bakkie", "0832220000");
                 var page = Open<LinkedContactsPage>(app, "My Traders");
                 var list = Screen.Find<CollectionView>(page);
                 AppHarness.WaitUntil(() => list.Items.Count == 2);
@@ -96,10 +96,10 @@ namespace OBRETOR.Tests
                 AppHarness.WaitUntil(() => (string)app.Store.Get("Person", (Guid)carol["Id"])["CompanyName"] == "Carol's Cars");
 
                 BackOnTheList(app, list, shown);
-                list.SendItemTapped(list.Items.Cast<Person>().Single(p => p.WhatsappName == "Bob Bakkie"));
+                list.SendItemTapped(list.Items.Cast<Person>().Single(p => p.WhatsappName == "Carol Cars"));
                 AppHarness.Answer("Delete");
                 AppHarness.Answer("Ok");
-                AppHarness.WaitUntil(() => app.Store.Get("Person", (Guid)bob["Id"]) == null && Link(app, bob["Id"]) == null);
+                AppHarness.WaitUntil(() => app.Store.Get("Person", (Guid)carol["Id"]) == null && Link(app, carol["Id"]) == null);
                 AppHarness.WaitUntil(() => list.Items.Count == 2);
                 Assert.Contains("Sucessfully removed", Dialogs.Toasts);
             }

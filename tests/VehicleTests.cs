@@ -172,6 +172,7 @@ namespace OBRETOR.Tests
                 app.WaitForPage<VehicleDetailPage>();
                 AppHarness.WaitUntil(() => Offers(offers) == "Jan 50000,Sam 40000");
                 var added = (VehicleOffer)offers.Items[0];
+                AppHarness.WaitUntil(() => (decimal?)app.Store.Get("VehicleOffer", added.Id)?["Amount"] == 50000);
 
                 offers.SendItemTapped(added);
                 Assert.Equal("Jan", AppHarness.Answer("Edit").Title);
@@ -180,8 +181,7 @@ namespace OBRETOR.Tests
                 Screen.Tap(app.Find<Button>(b => b.Text == "Save"));
                 app.WaitForPage<VehicleDetailPage>();
                 AppHarness.WaitUntil(() => Offers(offers) == "Jan 55000,Sam 40000");
-                var db = FreshMvvm.FreshIOC.Container.Resolve<SQLite.SQLiteAsyncConnection>();
-                Assert.Equal(55000, db.Table<VehicleOffer>().Where(o => o.Id == added.Id).FirstAsync().Result.Amount);
+                AppHarness.WaitUntil(() => (decimal?)app.Store.Get("VehicleOffer", added.Id)?["Amount"] == 55000);
 
                 offers.SendItemTapped(offers.Items[1]);
                 AppHarness.Answer("Delete");

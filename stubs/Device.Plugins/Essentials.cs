@@ -11,6 +11,9 @@ namespace Xamarin.Essentials
     {
         // Driver may set it; by default the version of the program that runs.
         public static string VersionString { get; set; } = (Assembly.GetEntryAssembly()?.GetName().Version ?? new Version(1, 0, 0)).ToString(3);
+
+        // Android's version code. Driver may set it; by default "1", a new Android app's version code.
+        public static string BuildString { get; set; } = "1";
     }
 
     public static class FileSystem

@@ -1,4 +1,4 @@
-// Stand-in for the OBRETOR backend: the Peach Payments helper (checkouts that stay unpaid until a completed payment is reported).
+// Stand-in for the OBRETOR backend: the Peach Payments helper (checkouts stay unpaid; only a test's own call, Store.CompletePayment, completes one).
 using System;
 using System.Linq;
 using System.Security.Cryptography;
@@ -153,9 +153,6 @@ namespace Stubs.Server
                 store.SendMail(store.EmailOf(user), "Invoice " + id, $"Payment {payment["TransactionId"]} of {payment["Currency"]} {payment["ProcessedAmount"]} on {payment["Datestamp"]}");
                 return Program.Json(true);
             });
-
-            app.MapPost("/stub/peach/complete/{checkoutId}", (string checkoutId, bool? success) =>
-                store.CompletePayment(checkoutId, success ?? true) ? Program.Json(true) : Program.Error(404, "Unknown checkout"));
         }
     }
 }

@@ -28,7 +28,7 @@ namespace OBRETOR.Bootstrap
             var cred = new CredentialService();
             FreshIOC.Container.Register<ICredentialService>(cred);
 
-            var api = new WebApiCommsService(repo, cred, FreshIOC.Container.Resolve<IMobileHelper>(), AppInfo.VersionString);
+            var api = new WebApiCommsService(repo, cred, FreshIOC.Container.Resolve<IMobileHelper>(), AppInfo.BuildString);
             FreshIOC.Container.Register<IWebApiComms>(api);
 
             FreshIOC.Container.Register<ISyncDataProvider<SyncAction>>(new SyncDataProvider(api, repo, cred));

@@ -39,9 +39,15 @@ namespace OBRETOR.Bootstrap
                     var serverResponse = await _comms.PostAsync<object>("api/person/create", person);
                     if (serverResponse.Success)
                     {
+                        person.ServerCreated = true;
+                        await _repo.InsertOrUpdate(person);
                         var linkedContactResponse = await _comms.PostAsync<object>("api/PersonLinkedContact/create", linkedContact);
                         if (linkedContactResponse.Success)
+                        {
+                            linkedContact.ServerCreated = true;
+                            await _repo.InsertOrUpdate(linkedContact);
                             return new SyncActionWithData { Success = true };
+                        }
                         else
                             return new SyncActionWithData { Success = false };
                     }

@@ -103,7 +103,7 @@ namespace OBRETOR.PageModels
                             VehicleOffer.OfferPerson_WhatsappNumber = person.WhatsappNumber;
                             VehicleOffer.OfferPerson = person;
                         }
-                        await _repo.InsertOrUpdate(VehicleOffer);
+                        await _repo.InsertOrUpdate(VehicleOffer, true, true);
                         
                         await CoreMethods.PopPageModel(VehicleOffer, true, true);
                         UserDialogs.Instance.Toast("Saved");

@@ -82,7 +82,7 @@ namespace OBRETOR.PageModels
                 if (ConfirmPassword.Value != Password.Value)
                 {
                     ConfirmPassword.IsValid = false;
-                    ConfirmPassword.Errors.Add("Passwords do not match");
+                    ConfirmPassword.Errors = new List<string>(ConfirmPassword.Errors) { "Passwords do not match" };
                 }
 
                 return Password.IsValid && ConfirmPassword.IsValid;
@@ -97,7 +97,7 @@ namespace OBRETOR.PageModels
                     if(ConfirmPassword.Value != Password.Value)
                     {
                         ConfirmPassword.IsValid = false;
-                        ConfirmPassword.Errors.Add("Passwords do not match");
+                        ConfirmPassword.Errors = new List<string>(ConfirmPassword.Errors) { "Passwords do not match" };
                     }
 
                     if (!ConfirmPassword.IsValid)
