@@ -92,7 +92,7 @@ namespace OBRETOR.Tests
             {
                 var first = new VehicleOffer { Amount = 500, Comments = "first", Datestamp = DateTime.Now };
                 await Repo.InsertOrUpdate(first, true);
-                var page = Assert.IsType<SyncActionsPage>(Open("Sync Actions"));
+                var page = TradersTests.Open<SyncActionsPage>(app, "Sync Actions");
                 var list = app.Find<ListView>(l => l.IsVisible, page);
                 Assert.Equal(first.Id, Assert.Single(list.Items.Cast<SyncAction>()).AffectedId);
                 Assert.Equal("1 item(s)", Screen.Find<Label>(page, l => l.Text?.EndsWith("item(s)") == true).Text);
@@ -103,8 +103,8 @@ namespace OBRETOR.Tests
 
                 var second = new VehicleOffer { Amount = 600, Comments = "second", Datestamp = DateTime.Now };
                 await Repo.InsertOrUpdate(second, true);
-                Open("Home Page");
-                Open("Sync Actions");
+                TradersTests.Open<OBRETOR.Pages.LandingPage>(app, "Home Page");
+                TradersTests.Open<SyncActionsPage>(app, "Sync Actions");
                 AppHarness.WaitUntil(() => list.Items.Cast<SyncAction>().Any());
                 Assert.Equal(second.Id, Assert.Single(list.Items.Cast<SyncAction>()).AffectedId);
 
@@ -114,14 +114,6 @@ namespace OBRETOR.Tests
                 Assert.Equal(0, await Db.Table<SyncAction>().CountAsync());
                 Assert.Null(app.Store.Get("VehicleOffer", second.Id));
             }
-        }
-
-        private static Page Open(string item)
-        {
-            ((MasterDetailPage)Application.Current.MainPage).IsPresented = true;
-            var menu = Screen.Find<ListView>();
-            menu.SendItemTapped(menu.Items.Cast<INavigationItemModel>().Single(o => o.PageHeader == item));
-            return Screen.CurrentPage;
         }
 
         [Fact]
@@ -280,7 +272,7 @@ namespace OBRETOR.Tests
                 {
                     var offer = new VehicleOffer { Comments = "offline", Datestamp = DateTime.Now };
                     await Repo.InsertOrUpdate(offer, true);
-                    var page = Open("Sync Actions");
+                    var page = TradersTests.Open<SyncActionsPage>(app, "Sync Actions");
                     var list = app.Find<ListView>(l => l.IsVisible, page);
                     Screen.Tap(Screen.Find<Button>(page, b => b.Text == "Sync Now"));
                     Assert.Contains("No data connection to do the sync", Dialogs.Toasts);

@@ -5,7 +5,6 @@ using Newtonsoft.Json.Linq;
 using ButtonCircle.FormsPlugin.Abstractions;
 using GenericFormBuilder.Domain.Controls.CustomControls;
 using OBRETOR.Controls;
-using OBRETOR.Core.Pages;
 using Torretec.Common.FormBuilder.Models;
 using OBRETOR.Pages;
 using OBRETOR.PageModels;
@@ -36,21 +35,6 @@ namespace OBRETOR.Tests
             });
         }
 
-        // Selects an item of the shell's menu.
-        public static void Menu(string item)
-        {
-            var menu = ((MainMasterPage)((NavigationPage)((MasterDetailPage)Application.Current.MainPage).Master).RootPage).GetMenuListView();
-            menu.SendItemTapped(menu.Items.Cast<Torretec.Common.Models.NavigationItemModel>().First(i => i.PageHeader == item));
-        }
-
-        public static VehicleListPage OpenVehicles(AppHarness app)
-        {
-            SignInTests.SignIn(app);
-            app.WaitForPage<TutorialPage>();
-            Menu("Vehicles");
-            return app.WaitForPage<VehicleListPage>();
-        }
-
         // Focuses a lookup entry, optionally searches in its popup and picks the item shown as `name`.
         public static void PickLookup(AppHarness app, string placeholder, string name, string search = null)
         {
@@ -75,7 +59,7 @@ namespace OBRETOR.Tests
         // Taps the vehicle in the list once it shows (with its picture, when it has one).
         static VehicleDetailPage OpenVehicle(AppHarness app, string registration, bool picture = false)
         {
-            var list = Screen.Find<CollectionView>(OpenVehicles(app));
+            var list = Screen.Find<CollectionView>(TradersTests.Open<VehicleListPage>(app, "Vehicles"));
             list.SendItemTapped(AppHarness.WaitFor(() => list.Items.Cast<Vehicle>().FirstOrDefault(v => v.Registration == registration && (!picture || v.PicturePath != null))));
             return app.WaitForPage<VehicleDetailPage>();
         }
@@ -138,13 +122,6 @@ namespace OBRETOR.Tests
             AppHarness.WaitUntil(() => page.Title == tab);
         }
 
-        static JObject Trader(AppHarness app, string name, string number)
-        {
-            var person = app.Store.Put("Person", new JObject { ["Id"] = Guid.NewGuid(), ["Firstname"] = name, ["WhatsappName"] = name, ["WhatsappNumber"] = number, ["ChangedById"] = app.User.Id });
-            app.Store.Put("PersonLinkedContact", new JObject { ["Id"] = Guid.NewGuid(), ["PersonId"] = app.User.Id, ["LinkedPersonId"] = person["Id"], ["Datestamp"] = "2026-01-01T10:00:00" });
-            return person;
-        }
-
         static string Offers(ListView list) => string.Join(",", list.Items.Cast<VehicleOffer>().Select(o => o.OfferPerson_WhatsappName + " " + o.Amount));
 
         [Fact]
@@ -153,8 +130,8 @@ namespace OBRETOR.Tests
             using (var app = new AppHarness(false))
             {
                 var car = Seed(app, 1, Guid.Empty, "Red", 2015, 120000);
-                var sam = Trader(app, "Sam", "0820000001");
-                Trader(app, "Jan", "0820000002");
+                var sam = TradersTests.Trader(app, "Sam", "0820000001");
+                TradersTests.Trader(app, "Jan", "0820000002");
                 var seeded = app.Store.Put("VehicleOffer", new JObject { ["Id"] = Guid.NewGuid(), ["Status"] = 1, ["Datestamp"] = "2026-01-02T10:00:00", ["ChangedById"] = app.User.Id,
                     ["VehicleId"] = car["Id"], ["PersonId"] = app.User.Id, ["OfferPersonId"] = sam["Id"], ["OfferPerson_WhatsappName"] = "Sam", ["Amount"] = 40000 });
                 app.Start();
@@ -214,17 +191,13 @@ namespace OBRETOR.Tests
                 System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(picked));
                 System.IO.File.WriteAllBytes(picked, new byte[] { 7, 8, 9, 10 });
                 app.Start();
-                SignInTests.SignIn(app);
-                app.WaitForPage<TutorialPage>();
-                Menu("Settings");
-                var settings = app.WaitForPage<SettingsPage>();
+                var settings = TradersTests.Open<SettingsPage>(app, "Settings");
                 var auto = app.Find<Telerik.XamarinForms.Primitives.RadCheckBox>(c => c.IsChecked == true);
                 auto.IsChecked = false;
                 Screen.Tap(Screen.Find<Button>(settings, b => b.Text == "Save"));
                 AppHarness.WaitUntil(() => Dialogs.Toasts.Contains("Settings updated"));
 
-                Menu("Vehicles");
-                var list = Screen.Find<CollectionView>(app.WaitForPage<VehicleListPage>());
+                var list = Screen.Find<CollectionView>(TradersTests.Open<VehicleListPage>(app, "Vehicles"));
                 list.SendItemTapped(AppHarness.WaitFor(() => list.Items.Cast<Vehicle>().FirstOrDefault(v => v.PicturePath != null)));
                 var page = app.WaitForPage<VehicleDetailPage>();
                 ShowTab(page, "Gallery");
@@ -309,7 +282,7 @@ namespace OBRETOR.Tests
                 for (var i = 1; i <= 25; i++)
                     Seed(app, i, i % 5 == 0 ? Ford : Toyota, i % 5 == 0 ? "Blue" : "Red", 2000 + i, i * 1000);
                 app.Start();
-                var page = OpenVehicles(app);
+                var page = TradersTests.Open<VehicleListPage>(app, "Vehicles");
                 var model = (VehicleListPageModel)page.BindingContext;
                 var all = string.Join(",", Enumerable.Range(6, 20).Reverse());
                 AppHarness.WaitUntil(() => Shown(page) == all);
@@ -381,7 +354,7 @@ namespace OBRETOR.Tests
                     With(app, (JObject)car.DeepClone(), new JObject { ["BodyTypeId"] = Sedan });
                 Seed(app, 6, Toyota, "Red", 2011, 30000);
                 app.Start();
-                var page = OpenVehicles(app);
+                var page = TradersTests.Open<VehicleListPage>(app, "Vehicles");
                 AppHarness.WaitUntil(() => Shown(page) == "7,6,5,4,3,2,1");
 
                 Filter(app, () =>
@@ -415,7 +388,7 @@ namespace OBRETOR.Tests
                 Seed(app, 3, Ford, "Dark red", 2010, 1000);
                 With(app, Seed(app, 4, Ford, "Blue", 2010, 1000), new JObject { ["Registration"] = "CA RED" });
                 app.Start();
-                var page = OpenVehicles(app);
+                var page = TradersTests.Open<VehicleListPage>(app, "Vehicles");
                 AppHarness.WaitUntil(() => Shown(page) == "RED,3,2,1");
                 var search = app.Find<SearchBar>();
 
@@ -443,7 +416,7 @@ namespace OBRETOR.Tests
                 for (var i = 1; i <= 45; i++)
                     With(app, Seed(app, 1 + i % 28, i <= 20 ? Ford : Toyota, "Red", 2000 + i, i), new JObject { ["Registration"] = "CA " + i, ["Status"] = i > 42 ? 2 : 0 });
                 app.Start();
-                var page = OpenVehicles(app);
+                var page = TradersTests.Open<VehicleListPage>(app, "Vehicles");
                 var model = (VehicleListPageModel)page.BindingContext;
                 var list = Screen.Find<CollectionView>(page);
                 AppHarness.WaitUntil(() => list.Items.Count == 20 && model.LoadMoreText == "Load more (22 remaining)");
