@@ -54,7 +54,7 @@ namespace Torretec.Common.Formbuiler.Controls
             else
             {
                 InitEditor();
-                if (txtEditor == null)
+                if (!ControlStack.Children.Contains(txtEditorControl) && !ControlStack.Children.Contains(txtEditorControl.Parent as View))
                 {
                     InitEditor();
                     ControlStack.Children.Clear();
