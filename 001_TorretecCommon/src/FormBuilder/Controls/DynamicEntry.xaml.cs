@@ -107,7 +107,7 @@ namespace Torretec.Common.Formbuiler.Controls
             else
             {
                 InitEntry();
-                if (txtEntry == null)
+                if (!ControlStack.Children.Contains(txtEntryControl))
                 {
                     InitEntry();
                     ControlStack.Children.Clear();
