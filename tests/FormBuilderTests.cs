@@ -201,6 +201,11 @@ namespace OBRETOR.Tests
                 Assert.Equal(1, photoModel.PhotoPosition);
                 Assert.NotNull(photoModel.Photos[0].Item2);
                 photoModel.RemovePhotoCommand.Execute(null);
+                photoModel.RemovePhotoCommand.Execute(null);
+                Assert.False(photoModel.HasPhoto);
+                CrossMedia.Files.Enqueue(Picture(app, "front.jpg"));
+                photoModel.TakePhotoCommand.Execute(null);
+                AppHarness.WaitUntil(() => photoModel.Photos.Count == 1);
                 photoModel.SavePhotoCommand.Execute(null);
 
                 AppHarness.WaitUntil(() => app.Page is TorretecSettingsPage);

@@ -188,11 +188,16 @@ namespace Torretec.Common.FormBuilder.PageModels
                 {
                     Photos.RemoveAt(PhotoPosition);
 
-                    PhotoPosition--;
+                    PhotoPosition = Math.Max(PhotoPosition - 1, 0);
 
                     if (Photos.Count > 0)
                     {
+                        SelectedPhoto = Photos[PhotoPosition];
                         HasPhoto = true;
+                    }
+                    else
+                    {
+                        HasPhoto = false;
                     }
                 });
             }
