@@ -42,7 +42,7 @@ namespace Torretec.Common.Formbuiler.Controls
             this.SetBinding(ContentView.IsVisibleProperty, $"ControlVisibility[{control.ControlId}]", BindingMode.TwoWay);
             this.controlLabel.Text = control.Text;
             this.controlLabel.ShowAsRequired = this.IsRequired = control.IsRequired ?? false;
-            this.picker.IsEnabled = control.IsDisabled ?? false;
+            this.picker.IsEnabled = !(control.IsDisabled ?? false);
         }
 
         #region TorretecControl Property
