@@ -28,7 +28,7 @@ namespace Torretec.Common.Formbuiler.Controls
 
             this.TorretecControl = control;
 
-            this.SetBinding(CustomToggleSwitch.IsToggledProperty, control.BindingProperty, BindingMode.TwoWay);
+            this.SetBinding(IsToggledProperty, control.BindingProperty, BindingMode.TwoWay);
 
             this.SetBinding(Editor.TextProperty, control.InnerControls.FirstOrDefault().BindingProperty, BindingMode.TwoWay);
 
@@ -131,7 +131,7 @@ namespace Torretec.Common.Formbuiler.Controls
                 var mainCOntextValue = MainContext.GetType()
                                               .GetProperty(TorretecControl.BindingProperty)
                                               .GetValue(MainContext, null);
-                if (value == true && string.IsNullOrEmpty((String)mainCOntextValue))
+                if (value == true && string.IsNullOrEmpty(mainCOntextValue?.ToString()))
                 {
                     Task.Run(async () =>
                     {
