@@ -35,10 +35,12 @@ namespace Torretec.Common.FormBuilder.CustomControls
 
         public static BindableProperty ItemsSourceProperty = BindableProperty.Create<BindablePicker, IEnumerable<ControlLookup>>(o => o.ItemsSource, null, BindingMode.OneWay, null, (bindable, oldvalue, newvalue) => {
             var picker = bindable as BindablePicker;
+            var selectedValue = picker.SelectedValue;
             picker.Items.Clear();
             if (newvalue != null)
                 foreach (var item in newvalue)
                     picker.Items.Add(item.DisplayText);
+            picker.SelectedValue = selectedValue;
         });
 
         public static BindableProperty SelectedValueProperty = BindableProperty.Create<BindablePicker, String>(o => o.SelectedValue, null, BindingMode.TwoWay, null, OnSelectedItemChanged);
