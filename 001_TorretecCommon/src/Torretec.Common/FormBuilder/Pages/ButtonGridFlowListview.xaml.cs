@@ -18,7 +18,7 @@ namespace Torretec.Common.FormBuilder.Pages
         public static new BindableProperty TapCommandProperty =
             BindableProperty.Create(
                 propertyName: "TapCommand",
-                returnType: typeof(TorretecControl),
+                returnType: typeof(ICommand),
                 declaringType: typeof(ButtonGridFlowListview)
             );
 
