@@ -36,7 +36,7 @@ namespace Torretec.Common.Formbuiler.Pages
 
 
 
-                    Task.Run(async () =>
+                    Device.BeginInvokeOnMainThread(async () =>
                     {
                         if(model.FormBuilder.MainStack.Parent is ScrollView scrollView)
                         {
