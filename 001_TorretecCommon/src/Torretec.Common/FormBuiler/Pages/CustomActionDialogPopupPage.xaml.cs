@@ -17,11 +17,23 @@ namespace Torretec.Common.Formbuiler.Pages
         public CustomActionDialogPopup()
         {
             InitializeComponent();
+        }
 
-            MessagingCenter.Instance.Subscribe<string, bool>("CustomActionDialogPopupModel", "ItemSelected", async (o, i) =>
+        protected override void OnAppearing()
+        {
+            base.OnAppearing();
+
+            MessagingCenter.Instance.Subscribe<string, bool>(this, "ItemSelected", async (o, i) =>
             {
                 await Navigation.PopAllPopupAsync(true);
             });
+        }
+
+        protected override void OnDisappearing()
+        {
+            base.OnDisappearing();
+
+            MessagingCenter.Instance.Unsubscribe<string, bool>(this, "ItemSelected");
         }
 
         protected override void OnAppearingAnimationBegin()
