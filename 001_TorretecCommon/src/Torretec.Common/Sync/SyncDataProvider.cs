@@ -280,7 +280,7 @@ namespace Torretec.Common.Sync
 
             return _repoProvider.Database.Table<SyncAction>()
                     .Where(o => o.Processed == false
-                     && (o.FailedCount < 10 || o.FailedCount > 10 && o.LastFail <= OneDay)
+                     && (o.FailedCount < 10 || o.FailedCount >= 10 && o.LastFail <= OneDay)
                      && o.ConcurrentGroupingId != null && o.ConcurrentGroupingId != Guid.Empty)
                     .OrderBy(o => o.Priority)
                     .OrderBy(o => o.DateAdded);
@@ -765,15 +765,15 @@ namespace Torretec.Common.Sync
                         if (dtoWeb is ISyncTable)
                         {
                             ((ISyncTable)dtoWeb).ServerCreated = true;
-                            await GetDownloadMappedObject(action.MobileDbType, (ISyncTable)dtoWeb);
+                            var mapped = await GetDownloadMappedObject(action.MobileDbType, (ISyncTable)dtoWeb);
 
                             if (action.WithChildren == true)
                             {
-                                await _repoProvider.InsertOrUpdateWithChildrenAsync(dtoWeb);
+                                await _repoProvider.InsertOrUpdateWithChildrenAsync(mapped);
                             }
                             else
                             {
-                                await _repoProvider.InsertOrUpdate(dtoWeb);
+                                await _repoProvider.InsertOrUpdate(mapped);
                             }
                         }
                         else
