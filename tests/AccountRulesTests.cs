@@ -30,6 +30,9 @@ namespace OBRETOR.Tests
                 AppHarness.WaitUntil(() => Dialogs.Toasts.Contains("Validation Errors"));
                 Assert.True(Shown(register, "Username must be a valid mail"));
                 Assert.True(Shown(register, "Minimum length of 8 with at least one uppercase and one number"));
+                Fill(register, "Email", "");
+                Screen.Tap(Screen.Find<Button>(register, b => b.Text == "Register"));
+                AppHarness.WaitUntil(() => Shown(register, "A username is required."));
                 Fill(register, "Confirm Password", "Other1234");
                 Screen.Tap(Screen.Find<Button>(register, b => b.Text == "Register"));
                 AppHarness.WaitUntil(() => Shown(register, "Passwords do not match"));

@@ -25,6 +25,10 @@ namespace Torretec.Common.Validations
 
             }
 
+            catch (ArgumentException)
+            {
+                return false;
+            }
             catch (FormatException e)
 
             {
