@@ -209,7 +209,7 @@ namespace Torretec.Common
                     response = await client.GetAsync(new Uri(url));
                 }
 
-                if (!response.IsSuccessStatusCode && LogFailedApiCalls)
+                if (!response.IsSuccessStatusCode && LogFailedApiCalls && !(postDataObject is FailedAPICall))
                 {
                     var payloadData = "MakeUnAuthenticatedWebApiCall - " + JsonConvert.SerializeObject(postDataObject);
                     var resultData = $"{response.StatusCode} - {await response.Content.ReadAsStringAsync()}";
