@@ -126,6 +126,7 @@ namespace Torretec.Common.FormBuilder.PageModels
                         Photos.Add(item);
                         HasPhoto = true;
                         PhotoPosition = Photos.Count - 1;
+                        sItemCount = $"{Photos.Count} item(s)";
                     }
 
                     await Task.Factory.StartNew(async () =>
