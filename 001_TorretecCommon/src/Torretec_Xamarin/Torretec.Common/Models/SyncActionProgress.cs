@@ -42,7 +42,7 @@ namespace Torretec.Common.Models
             }
         }
 
-        public int Perc => TotalCount == 0 ? 0 : CurrentCount / TotalCount;
+        public int Perc => TotalCount == 0 ? 0 : CurrentCount * 100 / TotalCount;
 
         public bool SyncInProgress { get; set; }
 
