@@ -295,7 +295,7 @@ namespace Torretec.Common.Repo
         public async Task<List<SyncAction>> GetOustandingSyncActions()
         {
             var OneDay = DateTime.Now.AddDays(-1);
-            return await this.Database.Table<SyncAction>().Where(o => o.Processed == false && (o.FailedCount < 10 || o.FailedCount > 10 && o.LastFail <= OneDay)).OrderBy(o => o.Priority).OrderBy(o => o.DateAdded).ToListAsync();
+            return await this.Database.Table<SyncAction>().Where(o => o.Processed == false && (o.FailedCount < 10 || o.FailedCount >= 10 && o.LastFail <= OneDay)).OrderBy(o => o.Priority).OrderBy(o => o.DateAdded).ToListAsync();
         }
 
         public async Task<bool> StillOutstandingAction(SyncAction syncAction)
@@ -308,13 +308,15 @@ namespace Torretec.Common.Repo
             }
 
             var OneDay = DateTime.Now.AddDays(-1);
-            return await this.Database.Table<SyncAction>().Where(o => o.Id == syncAction.Id && o.Processed == false && (o.FailedCount < 10 || o.FailedCount > 10 && o.LastFail <= OneDay)).OrderBy(o => o.Priority).OrderBy(o => o.DateAdded).CountAsync() > 0;
+            return await this.Database.Table<SyncAction>().Where(o => o.Id == syncAction.Id && o.Processed == false && (o.FailedCount < 10 || o.FailedCount >= 10 && o.LastFail <= OneDay)).OrderBy(o => o.Priority).OrderBy(o => o.DateAdded).CountAsync() > 0;
         }
 
 
         public async Task<bool> UpdateServerProcessed(string tableName, Guid Id)
         {
             var record = await this.GetRecord(tableName, Id);
+            if (record == null)
+                return false;
             record.ServerCreated = true;
             await InsertOrUpdate(record);
             return true;
