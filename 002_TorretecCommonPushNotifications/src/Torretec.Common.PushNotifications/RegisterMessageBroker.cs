@@ -37,6 +37,7 @@ namespace Torretec.Common.PushNotifications
         private string _appName;
 
         private bool stopped = true;
+        private bool notificationHandlersAttached;
 
         private IWebApiComms _api;
         private string _firebaseServerKey;
@@ -310,6 +311,9 @@ namespace Torretec.Common.PushNotifications
         {
             SendRegistrationDetails();
             CrossFirebasePushNotification.Current.Subscribe(new[] { _appName, _appName + "_" + RemoveInvalidChars(_username).ToUpper() + "_" + _deviceId });
+            if (notificationHandlersAttached)
+                return;
+            notificationHandlersAttached = true;
             CrossFirebasePushNotification.Current.OnTokenRefresh += Current_OnTokenRefresh;
 
             if (Device.RuntimePlatform != "Android") //done in notification helper android class
