@@ -215,8 +215,11 @@ namespace Android.App
         {
         }
 
+        // As Android does, a notification without a small icon is refused and the service fails.
         public void StartForeground(int id, Notification notification)
         {
+            if (notification.SmallIcon == 0)
+                throw new ArgumentException("Invalid notification (no valid small icon)");
             lock (Instrumentation.notifications)
                 Instrumentation.notifications.Add(notification);
         }
@@ -465,8 +468,9 @@ namespace Android.App
 
     public class Notification : Java.Lang.Object
     {
-        internal Notification(string channelId, string title, string text, bool ongoing)
+        internal Notification(string channelId, string title, string text, bool ongoing, int smallIcon)
         {
+            SmallIcon = smallIcon;
             ChannelId = channelId;
             Title = title;
             Text = text;
@@ -477,6 +481,7 @@ namespace Android.App
         public string Title { get; }
         public string Text { get; }
         public bool Ongoing { get; }
+        public int SmallIcon { get; }
     }
 
     public enum NotificationImportance

@@ -1,4 +1,4 @@
-// Stand-in for Mono.Android's Android.Util, Android.Views and the Android Support libraries (NotificationCompat, AppCompatDelegate); no Java VM here.
+// Stand-in for Mono.Android's Android.Resource, Android.Util, Android.Views and the Android Support libraries (NotificationCompat, AppCompatDelegate); no Java VM here.
 using Android.App;
 using Android.Content;
 
@@ -30,6 +30,18 @@ namespace Android.Views
     }
 }
 
+namespace Android
+{
+    // Android's own resources (android.R); only the ids that the app uses.
+    public sealed class Resource
+    {
+        public sealed class Drawable
+        {
+            public const int IcPopupSync = 17301603;
+        }
+    }
+}
+
 namespace Android.Support.V4.App
 {
     public static class NotificationCompat
@@ -39,10 +51,17 @@ namespace Android.Support.V4.App
             readonly string channelId;
             string title, text;
             bool ongoing;
+            int smallIcon;
 
             public Builder(Context context, string channelId)
             {
                 this.channelId = channelId;
+            }
+
+            public Builder SetSmallIcon(int icon)
+            {
+                smallIcon = icon;
+                return this;
             }
 
             public Builder SetContentTitle(string value)
@@ -65,7 +84,7 @@ namespace Android.Support.V4.App
 
             public Notification Build()
             {
-                return new Notification(channelId, title, text, ongoing);
+                return new Notification(channelId, title, text, ongoing, smallIcon);
             }
         }
     }

@@ -74,6 +74,7 @@ namespace Torretec.Common.Sync.BackgroundService.Android
             if (Build.VERSION.SdkInt >= BuildVersionCodes.O)
             {
                 var notification = new NotificationCompat.Builder(this, NOTIFICATION_CHANNEL_ID)
+              .SetSmallIcon(global::Android.Resource.Drawable.IcPopupSync)
               .SetContentTitle("Data syncing")
               .SetContentText("Syncing data")
               .SetOngoing(true)
