@@ -48,6 +48,7 @@ namespace Torretec.Common.Sync.BackgroundService.Android
                       ExecuteService();
                   });
 
+            MessagingCenter.Unsubscribe<string>(MessagingCenterMessages.MessagingCenterMessages.SyncDataServiceMessage, "Complete");
             MessagingCenter.Subscribe<string>(MessagingCenterMessages.MessagingCenterMessages.SyncDataServiceMessage, "Complete",
                 (message) =>
                 {
