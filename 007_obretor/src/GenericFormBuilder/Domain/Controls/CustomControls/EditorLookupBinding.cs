@@ -34,6 +34,8 @@ namespace GenericFormBuilder.Domain.Controls.CustomControls
             c.SearchOnFilteredValue = SearchOnFilteredValue;
             c.OnClose += (i, o) =>
             {
+                if (((DropSearchPageModel)i).SelectedLookup == null)
+                    return;
                 SelectedValue = ((DropSearchPageModel)i).SelectedLookup.Id;
                 Guid guidValue;
                 if (Guid.TryParse(((DropSearchPageModel)i).SelectedLookup.Id, out guidValue))
