@@ -133,18 +133,18 @@ namespace OBRETOR.Navigation.Containers
             
             if (SubscriptionStatusTypeId == null || SubscriptionStatusTypeId != new Guid("51E854DC-EAD4-4467-B545-9CB257DCC7B4"))
             {
-                this.AddPageWithMetaData<LandingPageModel>("Home Page", "Home Page", "resource://Torretec.Xamarin.FontAwesome.light.home.svg?assembly=Torretec.Xamarin.FontAwesome", "person_blue.png", null, default(NavigationItemTypes));
-                this.AddPageWithMetaData<VehicleListPageModel>("Vehicles", "Search for vehicles", "resource://Torretec.Xamarin.FontAwesome.light.car.svg?assembly=Torretec.Xamarin.FontAwesome", "person_blue.png", null, default(NavigationItemTypes));
-                this.AddPageWithMetaData<LinkedContactsPageModel>("My Traders", "Add linked traders", "resource://Torretec.Xamarin.FontAwesome.light.newspaper.svg?assembly=Torretec.Xamarin.FontAwesome", "person_blue.png", null, default(NavigationItemTypes));
-                this.AddPageWithMetaData<ActivitiesPageModel>("Activities", "View latest activities performed by OBRETOR", "resource://Torretec.Xamarin.FontAwesome.light.history.svg?assembly=Torretec.Xamarin.FontAwesome", "person_blue.png", null, default(NavigationItemTypes));
-                this.AddPageWithMetaData<PaymentMethodsPageModel>("Monthly subscription", "Manage payment methods", "resource://Torretec.Xamarin.FontAwesome.light.credit-card.svg?assembly=Torretec.Xamarin.FontAwesome", "person_blue.png", null, default(NavigationItemTypes));
-                this.AddPageWithMetaData<SettingsPageModel>("Settings", "Notifications / Subscriptions", "resource://Torretec.Xamarin.FontAwesome.light.cogs.svg?assembly=Torretec.Xamarin.FontAwesome", "person_blue.png", null, default(NavigationItemTypes));
-                this.AddPageWithMetaData<OBRETOR.Core.PageModels.TutorialPageModel>("Tutorial", "How OBRETOR works", "resource://Torretec.Xamarin.FontAwesome.light.info-circle.svg?assembly=Torretec.Xamarin.FontAwesome", "person_blue.png", null, default(NavigationItemTypes));
-                this.AddPageWithMetaData<Torretec.Common.FormBuilder.PageModels.SyncActionsPageModel>("Sync Actions", "Sync Actions", "resource://Torretec.Xamarin.FontAwesome.light.history.svg?assembly=Torretec.Xamarin.FontAwesome", null, null, default(NavigationItemTypes));
+                this.AddPageWithMetaData<LandingPageModel>("Home Page", "Home Page", "resource://Torretec.Xamarin.FontAwesome.light.home.svg?assembly=Torretec.Xamarin.FontAwesome", "person_blue.png", null, null, default(NavigationItemTypes));
+                this.AddPageWithMetaData<VehicleListPageModel>("Vehicles", "Search for vehicles", "resource://Torretec.Xamarin.FontAwesome.light.car.svg?assembly=Torretec.Xamarin.FontAwesome", "person_blue.png", null, null, default(NavigationItemTypes));
+                this.AddPageWithMetaData<LinkedContactsPageModel>("My Traders", "Add linked traders", "resource://Torretec.Xamarin.FontAwesome.light.newspaper.svg?assembly=Torretec.Xamarin.FontAwesome", "person_blue.png", null, null, default(NavigationItemTypes));
+                this.AddPageWithMetaData<ActivitiesPageModel>("Activities", "View latest activities performed by OBRETOR", "resource://Torretec.Xamarin.FontAwesome.light.history.svg?assembly=Torretec.Xamarin.FontAwesome", "person_blue.png", null, null, default(NavigationItemTypes));
+                this.AddPageWithMetaData<PaymentMethodsPageModel>("Monthly subscription", "Manage payment methods", "resource://Torretec.Xamarin.FontAwesome.light.credit-card.svg?assembly=Torretec.Xamarin.FontAwesome", "person_blue.png", null, null, default(NavigationItemTypes));
+                this.AddPageWithMetaData<SettingsPageModel>("Settings", "Notifications / Subscriptions", "resource://Torretec.Xamarin.FontAwesome.light.cogs.svg?assembly=Torretec.Xamarin.FontAwesome", "person_blue.png", null, null, default(NavigationItemTypes));
+                this.AddPageWithMetaData<OBRETOR.Core.PageModels.TutorialPageModel>("Tutorial", "How OBRETOR works", "resource://Torretec.Xamarin.FontAwesome.light.info-circle.svg?assembly=Torretec.Xamarin.FontAwesome", "person_blue.png", null, null, default(NavigationItemTypes));
+                this.AddPageWithMetaData<Torretec.Common.FormBuilder.PageModels.SyncActionsPageModel>("Sync Actions", "Sync Actions", "resource://Torretec.Xamarin.FontAwesome.light.history.svg?assembly=Torretec.Xamarin.FontAwesome", null, null, null, default(NavigationItemTypes));
             }
             else
             {
-                this.AddPageWithMetaData<PaymentMethodsPageModel>("Monthly subscription", "Manage payment methods", "resource://Torretec.Xamarin.FontAwesome.light.credit-card.svg?assembly=Torretec.Xamarin.FontAwesome", "person_blue.png", null, default(NavigationItemTypes));
+                this.AddPageWithMetaData<PaymentMethodsPageModel>("Monthly subscription", "Manage payment methods", "resource://Torretec.Xamarin.FontAwesome.light.credit-card.svg?assembly=Torretec.Xamarin.FontAwesome", "person_blue.png", null, null, default(NavigationItemTypes));
             }
         }
 
@@ -243,7 +243,7 @@ namespace OBRETOR.Navigation.Containers
                     if (Detail != _previousPage)
                     {
                         if (_previousPage != null)
-                            Detail = _previousPage;
+                            Device.BeginInvokeOnMainThread(() => Detail = _previousPage);
                     }
 
                     return true;
