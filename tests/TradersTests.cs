@@ -164,6 +164,11 @@ namespace OBRETOR.Tests
                 Screen.Type(Screen.Find<SearchBar>(page), "");
                 Assert.True(list.IsVisible);
 
+                Screen.Find<CircleButton>(page).SendClicked();
+                AppHarness.Answer("Cancel");
+                System.Threading.Thread.Sleep(300);
+                Assert.IsType<LinkedContactsPage>(app.Page);
+
                 var form = NewTraderForm(app, page);
                 Screen.Type(Screen.Find<Entry>(form, e => e.Placeholder == "Whatsapp Name"), "Never Saved");
                 var shown = list.ItemsSource;

@@ -162,7 +162,7 @@ namespace OBRETOR.PageModels
                 {
                     await CoreMethods.PushPageModel<LinkedContactPageModel>(null, true, true);
                 }
-                else
+                else if (res == "From phonebook")
                     AddContactFromPhonebookCommand.Execute(null);
 
             }));
