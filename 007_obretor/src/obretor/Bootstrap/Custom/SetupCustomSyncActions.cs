@@ -80,12 +80,17 @@ namespace OBRETOR.Bootstrap
 
                             var fileCabinet = await _repo.Database.Table<VehicleFileCabinet>().Where(z => z.FileCabinetId == file.Id).FirstOrDefaultAsync();
 
+                            if (fileCabinet == null)
+                                return new SyncActionWithData { Success = false };
+
                             var r2 = await _comms.PostAsync<object>("api/VehicleFileCabinet/create", fileCabinet);
                             if (r2.Success)
                             {
                                 fileCabinet.ServerCreated = true;
                                 await _repo.InsertOrUpdate(fileCabinet);
                             }
+                            else
+                                return new SyncActionWithData { Success = false };
 
                         }
                         return new SyncActionWithData { Success = true };
