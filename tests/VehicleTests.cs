@@ -96,6 +96,7 @@ namespace OBRETOR.Tests
 
                 AppHarness.WaitUntil(() => Local(id)?.Colour == "Silver");
                 Assert.Equal(ranger, Local(id).VehicleModelId);
+                Assert.Equal("Ranger", Local(id).VehicleModel_Name);
                 var stored = AppHarness.WaitFor(() => (string)app.Store.Get("Vehicle", id)["Colour"] == "Silver" ? app.Store.Get("Vehicle", id) : null);
                 Assert.Equal(Ford, (Guid)stored["VehicleMakeId"]);
                 Assert.Equal(ranger, (Guid)stored["VehicleModelId"]);
@@ -208,6 +209,10 @@ namespace OBRETOR.Tests
                 Assert.Equal(new byte[] { 1, 2, 3 }, System.IO.File.ReadAllBytes(System.IO.Path.Combine(app.DataFolder, downloaded.FullSizeFilePath)));
 
                 Plugin.Media.CrossMedia.Files.Enqueue(picked);
+                Screen.Tap(Screen.Find<CircleButton>(gallery, b => b.Icon == "md-add"));
+                AppHarness.Answer("Cancel");
+                System.Threading.Thread.Sleep(300);
+                Assert.Contains(picked, Plugin.Media.CrossMedia.Files);
                 Screen.Tap(Screen.Find<CircleButton>(gallery, b => b.Icon == "md-add"));
                 AppHarness.Answer("From Gallery");
                 var added = AppHarness.WaitFor(() => Photos(pictures).FirstOrDefault(d => d.Id != front));

@@ -121,7 +121,11 @@ namespace OBRETOR.PageModels
                 id = (Guid)initData;
                 await LoadVehicle(id);
                 if (Vehicle != null)
+                {
+                    VehicleOffers = new ObservableCollection<VehicleOffer>(Vehicle.VehicleOffers.OrderByDescending(o => o.Amount));
+                    FilteredVehicleOffers = VehicleOffers;
                     await VehicleLoaded();
+                }
                 else
                     UserDialogs.Instance.Alert("Failed to load vehicle");
             }
@@ -577,7 +581,6 @@ namespace OBRETOR.PageModels
                     {
                         //Update basic info
                         Vehicle.ServerCreated = true;
-                        await _repo.InsertOrUpdate(Vehicle, true, true);
                         UserDialogs.Instance.Toast("Saved");
                         EditMode = false;
                         if (Vehicle.BodyTypeId != null)
@@ -702,6 +705,7 @@ namespace OBRETOR.PageModels
                             Vehicle.VehicleVariant_Name = existing.Name;
                         }
 
+                        await _repo.InsertOrUpdate(Vehicle, true, true);
 
                     });
                 return _saveCommand;
@@ -899,7 +903,7 @@ namespace OBRETOR.PageModels
                                 await LoadPictures();
                             }
                         }
-                        else
+                        else if (res == "From Gallery")
                         {
                             MediaFile picture = await _photoProvider.PickPhoto();
                             if (picture != null)
