@@ -105,8 +105,8 @@ namespace OBRETOR.PageModels
 						   {
 							   await CoreMethods.PopPageModel(new PropertySort()
 							   {
-								   Key = SelectedColumn.Id,
-								   Type = int.Parse(SelectedSortType.Id)
+								   Key = SelectedColumn?.Id ?? "Datestamp",
+								   Type = int.Parse(SelectedSortType?.Id ?? "1")
 							   }, true, true) ;
 						   })));
 			}
