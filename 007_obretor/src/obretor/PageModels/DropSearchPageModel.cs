@@ -114,16 +114,20 @@ namespace OBRETOR.PageModels
 
             tokenSource = new CancellationTokenSource();
             token = tokenSource.Token;
+            var localToken = token;
 
             Task.Factory.StartNew(async () =>
             {
                 try
                 {
-                    await Task.Delay(300);
+                    await Task.Delay(300, localToken);
                     Loading = true;
 
                     var results = await _comms.GetAsync<List<SearchLookupModel>>(
                         $"{searchEndpoint}{(searchFilteredValue ? $"{filteredValue}/" : "")}{searchText}");
+
+                    if (localToken.IsCancellationRequested)
+                        return;
 
                     if (results.Success)
                         FilteredContacts = new ObservableCollection<ControlLookup>(
@@ -136,6 +140,9 @@ namespace OBRETOR.PageModels
 
                     if (FilteredContacts.Count == 0) NoContacts = true;
                     else NoContacts = false;
+                }
+                catch (OperationCanceledException)
+                {
                 }
                 catch (Exception ex)
                 {
