@@ -187,6 +187,8 @@ namespace OBRETOR.Tests
             using (var app = new AppHarness(false))
             {
                 var car = Seed(app, 1, Guid.Empty, "Red", 2015, 120000);
+                car["MainVehicleFileCabinetId"] = Guid.NewGuid();
+                app.Store.Put("Vehicle", car);
                 var front = SeedPicture(app, car, new byte[] { 1, 2, 3 });
                 var picked = System.IO.Path.Combine(app.DataFolder + "-gallery", "side.jpg");
                 System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(picked));

@@ -176,7 +176,7 @@ namespace OBRETOR.PageModels
                 {
                     ids = toFetchImgs.Select(o => o.MainVehicleFileCabinetId.HasValue
                             ? o.VehicleFileCabinets.FirstOrDefault(z => z.Id == o.MainVehicleFileCabinetId)
-                                .FileCabinetId
+                                ?.FileCabinetId ?? o.VehicleFileCabinets.FirstOrDefault().FileCabinetId
                             : o.VehicleFileCabinets.FirstOrDefault().FileCabinetId)
                         .ToList()
                 };
@@ -300,7 +300,7 @@ namespace OBRETOR.PageModels
         {
             base.Init(initData);
 
-            Task.Factory.StartNew(async () => { await LoadData(); });
+            Device.BeginInvokeOnMainThread(async () => { await LoadData(); });
             _sync.OnSuccessProcess += async (sender, e) =>
             {
                 if (e.Type == "CustomActivity")
