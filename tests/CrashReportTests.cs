@@ -14,7 +14,7 @@ namespace OBRETOR.Tests
             using (var app = new AppHarness())
             {
                 Func<string, bool> reported = result => { lock (app.Store.Gate) return app.Store.FailedApiCalls.Any(c => (string)c["Result"] == result); };
-                Assert.Throws<InvalidOperationException>(() => AndroidEnvironment.Dispatch(() => throw new InvalidOperationException("crash in a callback")));
+                AndroidEnvironment.Dispatch(() => throw new InvalidOperationException("crash in a callback"));
                 AppHarness.WaitUntil(() => reported("UnhandledExceptionRaiser log"));
 
                 Fault();

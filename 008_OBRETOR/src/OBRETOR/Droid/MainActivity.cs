@@ -33,6 +33,7 @@ namespace OBRETOR.Droid
             {
                 try
                 {
+                    e.Handled = true;
                     var apiComms = FreshTinyIoCContainer.Current.Resolve<IWebApiComms>();
                     await apiComms.SendFailedAPICall($"{e?.ToString()}", "UnhandledExceptionRaiser log", "", "", Guid.Empty);
                     Microsoft.AppCenter.Crashes.Crashes.TrackError(e.Exception, new Dictionary<string, string> { { "Exception Handled", "" }, });
