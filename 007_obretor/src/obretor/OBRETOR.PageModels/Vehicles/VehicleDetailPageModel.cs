@@ -112,8 +112,6 @@ namespace OBRETOR.PageModels
             {
                 Vehicle = v;
 
-                VehicleOffers = new ObservableCollection<VehicleOffer>(v.VehicleOffers.OrderByDescending(o => o.Amount));
-                FilteredVehicleOffers = VehicleOffers;
                 await VehicleLoaded();
             }
             else if (initData is Guid)
@@ -121,11 +119,7 @@ namespace OBRETOR.PageModels
                 id = (Guid)initData;
                 await LoadVehicle(id);
                 if (Vehicle != null)
-                {
-                    VehicleOffers = new ObservableCollection<VehicleOffer>(Vehicle.VehicleOffers.OrderByDescending(o => o.Amount));
-                    FilteredVehicleOffers = VehicleOffers;
                     await VehicleLoaded();
-                }
                 else
                     UserDialogs.Instance.Alert("Failed to load vehicle");
             }
@@ -364,6 +358,8 @@ namespace OBRETOR.PageModels
 
         private async Task VehicleLoaded()
         {
+            VehicleOffers = new ObservableCollection<VehicleOffer>(Vehicle.VehicleOffers.OrderByDescending(o => o.Amount));
+            FilteredVehicleOffers = VehicleOffers;
             Vehicle.VehicleOffers = Vehicle.VehicleOffers.OrderByDescending(o => o.Amount).ToList();
             if (Vehicle.ReceivedFromPersonId != null && Vehicle.ReceivedFromPersonId != Guid.Empty)
             {
