@@ -69,11 +69,15 @@ namespace OBRETOR.Tests
 
                 var search = (DynamicSearch)builder.ViewControls[controls[(int)TorretecControlType.AutoComplete].ControlId];
                 Assert.NotNull(new DynamicSearchPopup(search.TorretecControl, settings, search));
-                var detail = new TorretecControl { ControlType = TorretecControlType.CustomSwitchWithDetail, InnerControls = new List<TorretecControl> { new TorretecControl { ControlType = TorretecControlType.Editor } } };
+                var detail = new TorretecControl { ControlType = TorretecControlType.CustomSwitchWithDetail, IsRequired = true, InnerControls = new List<TorretecControl> { new TorretecControl { ControlType = TorretecControlType.Editor } } };
                 var disabled = new TorretecControl { ControlType = TorretecControlType.Entry, IsDisabled = true };
                 var second = new FormBuilder(new StackLayout(), settings);
                 second.BuildForm(new List<TorretecControl> { detail, disabled });
-                Assert.NotNull(new CustomToggleSwitchWithDetail(detail, settings));
+                var toggle = new CustomToggleSwitchWithDetail(detail, settings);
+                Assert.True(Xamarin.Forms.Stubs.Screen.Find<ControlLabel>(toggle).ShowAsRequired);
+                Xamarin.Forms.Stubs.Screen.Type(Xamarin.Forms.Stubs.Screen.Find<Editor>(toggle), "Scratch on the bonnet");
+                Assert.Equal("Scratch on the bonnet", settings.ControlValues[detail.InnerControls[0].ControlId.ToString()]);
+                Assert.NotNull(new CustomToggleSwitchWithDetail(new TorretecControl { ControlType = TorretecControlType.CustomSwitchWithDetail }, settings));
                 Assert.NotNull(Xamarin.Forms.Stubs.Screen.Find<ReadonlyControlLabel>(second.ViewControls[disabled.ControlId]));
             }
         }

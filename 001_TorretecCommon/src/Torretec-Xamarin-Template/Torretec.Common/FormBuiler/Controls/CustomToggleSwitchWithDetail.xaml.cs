@@ -30,11 +30,12 @@ namespace Torretec.Common.Formbuiler.Controls
 
             this.SetBinding(IsToggledProperty, control.BindingProperty, BindingMode.TwoWay);
 
-            this.SetBinding(Editor.TextProperty, control.InnerControls.FirstOrDefault().BindingProperty, BindingMode.TwoWay);
+            if (control.InnerControls?.FirstOrDefault() is TorretecControl detailControl)
+                txtEditorControl.SetBinding(Editor.TextProperty, detailControl.BindingProperty, BindingMode.TwoWay);
 
             this.SetBinding(IsVisibleProperty, $"ControlVisibility[{control.ControlId}]", BindingMode.TwoWay);
             controlLabel.Text = control.Text;
-            controlLabel.ShowAsRequired = IsRequired;
+            controlLabel.ShowAsRequired = IsRequired = (control.IsRequired ?? false);
 
             TapGestureRecognizer tapGesture = new TapGestureRecognizer();
             ToggleLayout.GestureRecognizers.Add(tapGesture);
@@ -128,9 +129,7 @@ namespace Torretec.Common.Formbuiler.Controls
             {
                 if ((bool)(base.GetValue(IsRequiredProperty)) == value)
                     return;
-                var mainCOntextValue = MainContext.GetType()
-                                              .GetProperty(TorretecControl.BindingProperty)
-                                              .GetValue(MainContext, null);
+                var mainCOntextValue = MainContext.ControlValues[TorretecControl.ControlId.ToString()];
                 if (value == true && string.IsNullOrEmpty(mainCOntextValue?.ToString()))
                 {
                     Task.Run(async () =>
